@@ -1,0 +1,10 @@
+using System;
+
+namespace Velrato.Core.Interfaces
+{
+    public interface IRequestHandlerEngineImpl : IRequestHandlerEngine, 
+        IDisposable
+    {
+        IServiceLocatorService ServiceLocatorService { get; set; }
+    }
+}
