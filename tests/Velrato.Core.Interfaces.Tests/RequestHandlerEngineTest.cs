@@ -5,12 +5,12 @@ using Xunit;
 namespace Velrato.Core.Interfaces.Tests
 {
     [Serializable]
-    public class GreetingRequest : IRequest
+    class GreetingRequest : IRequest
     {
         public string Name;
     }
 
-    public class GreetingEngine : RequestHandler<GreetingRequest>, IRemoteRequestHandlerEngine
+    class GreetingEngine : RequestHandler<GreetingRequest>, IRemoteRequestHandlerEngine
     {
         public object Process(string callerId, IRequest request)
         {
