@@ -2,22 +2,22 @@ using System;
 
 namespace Velrato.Core.Interfaces
 {
-    public abstract class RequestHandler<Type> : IRequestHandler
-        where Type : class
+    public abstract class RequestHandler<TRequest> : IRequestHandler
+        where TRequest : class
     {
         public bool CanHandleRequest(IRequest request)
         {
             if (request == null)
                 return false;
 
-            return typeof(Type).IsAssignableFrom(request.GetType());
+            return typeof(TRequest).IsAssignableFrom(request.GetType());
         }
 
         public object ProcessRequest(IRequest request, IServiceLocatorService serviceLocator)
         {
-            return OnProcessRequest(request as Type, serviceLocator);
+            return OnProcessRequest(request as TRequest, serviceLocator);
         }
 
-        protected abstract object OnProcessRequest(Type request, IServiceLocatorService serviceLocator);
+        protected abstract object OnProcessRequest(TRequest request, IServiceLocatorService serviceLocator);
     }
 }
